@@ -1,0 +1,5 @@
+namespace GTXPRO
+{
+    using GTX6;
+
+}
