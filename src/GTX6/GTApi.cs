@@ -4,6 +4,8 @@ using System.Runtime.InteropServices;
 
 namespace GTX6
 {
+	using GTOPTION = GTDATA;
+
 	class GTApi
 	{
 		[DllImport("GTX6Api.dll", EntryPoint="GTX6CheckStatus")]	static extern int	_CheckStatus();

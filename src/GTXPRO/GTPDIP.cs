@@ -14,6 +14,8 @@ using System.Runtime.InteropServices;
 
 namespace GTXPRO
 {
+    using GTOPTION = GTDATA;
+
     /// <summary>
     /// 文件 GTXPrinterDll.h
     /// </summary>
