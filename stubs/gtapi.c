@@ -136,10 +136,13 @@ static void journal(const char *szCall, const char *fmt, ...)
 
 	if (!fp)
 		return;
-	fprintf(fp, "%lld %s ", (long long)time(NULL), szCall);
-	va_start(ap, fmt);
-	vfprintf(fp, fmt, ap);
-	va_end(ap);
+	fprintf(fp, "%lld %s", (long long)time(NULL), szCall);
+	if (*fmt) {
+		fputc(' ', fp);
+		va_start(ap, fmt);
+		vfprintf(fp, fmt, ap);
+		va_end(ap);
+	}
 	fputc('\n', fp);
 	fclose(fp);
 }

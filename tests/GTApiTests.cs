@@ -46,7 +46,7 @@ public class GTApiTests : IDisposable
     public void DriverCheck()
     {
         Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { GTX6.GTApi.CheckStatus(), GTX6.GTApi.GetCustom(), GTXPRO.GTApi.CheckStatus(), GTXPRO.GTApi.GetCustom() });
-        Assert.Equal(new[] { "GTX6CheckStatus ", "GTX6GetCustom ", "GTXproCheckStatus ", "GTXproGetCustom " }, Journal());
+        Assert.Equal(new[] { "GTX6CheckStatus", "GTX6GetCustom", "GTXproCheckStatus", "GTXproGetCustom" }, Journal());
     }
 
     [Fact]
