@@ -22,9 +22,8 @@ namespace GTRIP
 			try
 			{
 				XmlSerializer Szer = new XmlSerializer(typeof(TYPE));
-				StreamReader sr = new StreamReader(file, new UTF8Encoding(false));
-				value = (TYPE)Szer.Deserialize(sr);
-				sr.Close();
+				using (StreamReader sr = new StreamReader(file, new UTF8Encoding(false)))
+					value = (TYPE)Szer.Deserialize(sr);
 			}
 			catch{}
 			
@@ -41,10 +40,8 @@ namespace GTRIP
 			try
 			{
 				XmlSerializer Szer = new XmlSerializer(typeof(TYPE));
-				StreamReader sr = new StreamReader(file, new UTF8Encoding(false));
-				
-				value = (TYPE)Szer.Deserialize(sr);
-				sr.Close();
+				using (StreamReader sr = new StreamReader(file, new UTF8Encoding(false)))
+					value = (TYPE)Szer.Deserialize(sr);
 				
 				bSuccess = true;
 			}
@@ -64,10 +61,8 @@ namespace GTRIP
 			try
 			{
 				XmlSerializer Szer = new XmlSerializer(typeof(TYPE));
-				StreamWriter sr = new StreamWriter(file, false, new UTF8Encoding(false));
-				
-				Szer.Serialize(sr, value);
-				sr.Close();
+				using (StreamWriter sr = new StreamWriter(file, false, new UTF8Encoding(false)))
+					Szer.Serialize(sr, value);
 				
 				bSuccess = true;
 			}

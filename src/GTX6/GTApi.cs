@@ -83,11 +83,11 @@ namespace GTX6
 			try
 			{
 				// GetHbitmap creates a GDI bitmap that this method owns. It has to be released
-				// with DeleteObject once the native call returns, or every print leaks a GDI
-				// handle.
-				IntPtr	hBitmap	= bitmap.GetHbitmap();		int iErr = _PrintBitmap(szPrinter, Option, rcImage, hBitmap);
-				DeleteObject(hBitmap);
-				return	iErr;
+				// with DeleteObject once the native call returns or throws, or every print leaks
+				// a GDI handle.
+				IntPtr	hBitmap	= bitmap.GetHbitmap();
+				try		{return	_PrintBitmap(szPrinter, Option, rcImage, hBitmap);}
+				finally	{DeleteObject(hBitmap);}
 			}
 			catch
 			{

@@ -410,12 +410,11 @@ namespace GTXPRO
             try
             {
                 // GetHbitmap creates a new GDI bitmap that this method owns. DeleteObject after
-                // the native call releases it; without that step, each print would keep one more
-                // GDI handle alive for the life of the process.
+                // the native call, even one that throws, releases it; without that step, each
+                // print would keep one more GDI handle alive for the life of the process.
                 IntPtr hbitmap = bitmap.GetHbitmap();
-                int ret = _PrintBitmap(szPrinter, Option, rcImage, hbitmap);
-                DeleteObject(hbitmap);
-                return ret;
+                try { return _PrintBitmap(szPrinter, Option, rcImage, hbitmap); }
+                finally { DeleteObject(hbitmap); }
             }
             catch { return -1999; }
         }
