@@ -123,6 +123,22 @@ static const char *record(const GTDATA *pData)
 	return buf;
 }
 
+/* The journal's form of a session: its printer's name, quoted, or null. */
+static const char *session(const SESSION *hHandle)
+{
+	return hHandle ? quoted(hHandle->szPrinter) : "null";
+}
+
+/* A bitmap's size; 0 x 0 where there is none. */
+static void bitmapSize(void *hBitmap, unsigned int *pcx, unsigned int *pcy)
+{
+	*pcx = *pcy = 0;
+	if (hBitmap) {
+		GdipGetImageWidth(hBitmap, pcx);
+		GdipGetImageHeight(hBitmap, pcy);
+	}
+}
+
 static const char *journalFile(void)
 {
 	const char *szFile = getenv("GTAPI_JOURNAL");
@@ -340,7 +356,7 @@ API(OpenPrinter)(SESSION **phHandle, const WCHAR *wPrinter, GTDATA Option)
 
 API(ConfigOption)(SESSION *hHandle, GTDATA *pOption)
 {
-	JOURNAL("%s %s", hHandle ? quoted(hHandle->szPrinter) : "null", pOption ? record(pOption) : "null");
+	JOURNAL("%s %s", session(hHandle), pOption ? record(pOption) : "null");
 	if (!hHandle || !pOption)
 		return E_HANDLE;
 	hHandle->Data = *pOption;
@@ -364,7 +380,7 @@ API(CheckOption)(GTDATA Option)
 
 API(ProcessImage)(SESSION *hHandle, SIZE szBits, const uint8_t *pBits, int iY)
 {
-	JOURNAL("%s size=%dx%d y=%d", hHandle ? quoted(hHandle->szPrinter) : "null", szBits.cx, szBits.cy, iY);
+	JOURNAL("%s size=%dx%d y=%d", session(hHandle), szBits.cx, szBits.cy, iY);
 	if (!hHandle)
 		return E_HANDLE;
 	hHandle->nRows += szBits.cy;
@@ -373,8 +389,7 @@ API(ProcessImage)(SESSION *hHandle, SIZE szBits, const uint8_t *pBits, int iY)
 
 API(ProcessImage_RGBA)(SESSION *hHandle, SIZE szBits, const uint8_t *pBits, int iY, BOOL bWhiteConv)
 {
-	JOURNAL("%s size=%dx%d y=%d whiteconv=%d", hHandle ? quoted(hHandle->szPrinter) : "null", szBits.cx, szBits.cy,
-		iY, bWhiteConv);
+	JOURNAL("%s size=%dx%d y=%d whiteconv=%d", session(hHandle), szBits.cx, szBits.cy, iY, bWhiteConv);
 	if (!hHandle)
 		return E_HANDLE;
 	hHandle->nRows += szBits.cy;
@@ -383,13 +398,10 @@ API(ProcessImage_RGBA)(SESSION *hHandle, SIZE szBits, const uint8_t *pBits, int 
 
 API(ProcessBitmap)(SESSION *hHandle, void *hBitmap, int iY)
 {
-	unsigned int cx = 0, cy = 0;
+	unsigned int cx, cy;
 
-	if (hBitmap) {
-		GdipGetImageWidth(hBitmap, &cx);
-		GdipGetImageHeight(hBitmap, &cy);
-	}
-	JOURNAL("%s bitmap=%ux%u y=%d", hHandle ? quoted(hHandle->szPrinter) : "null", cx, cy, iY);
+	bitmapSize(hBitmap, &cx, &cy);
+	JOURNAL("%s bitmap=%ux%u y=%d", session(hHandle), cx, cy, iY);
 	if (!hHandle || !hBitmap)
 		return E_HANDLE;
 	hHandle->nRows += cy;
@@ -398,7 +410,7 @@ API(ProcessBitmap)(SESSION *hHandle, void *hBitmap, int iY)
 
 API(ClosePrinter)(SESSION *hHandle)
 {
-	JOURNAL("%s rows=%ld", hHandle ? quoted(hHandle->szPrinter) : "null", hHandle ? hHandle->nRows : 0);
+	JOURNAL("%s rows=%ld", session(hHandle), hHandle ? hHandle->nRows : 0);
 	if (!hHandle)
 		return E_HANDLE;
 	free(hHandle);
@@ -408,12 +420,9 @@ API(ClosePrinter)(SESSION *hHandle)
 API(PrintBitmap)(const WCHAR *wPrinter, GTDATA Option, RECT rcImage, void *hBitmap)
 {
 	const char *szPrinter = utf8(wPrinter);
-	unsigned int cx = 0, cy = 0;
+	unsigned int cx, cy;
 
-	if (hBitmap) {
-		GdipGetImageWidth(hBitmap, &cx);
-		GdipGetImageHeight(hBitmap, &cy);
-	}
+	bitmapSize(hBitmap, &cx, &cy);
 	JOURNAL("%s %s rect=%d,%d,%d,%d bitmap=%ux%u", quoted(szPrinter), record(&Option), rcImage.x, rcImage.y,
 		rcImage.right, rcImage.bottom, cx, cy);
 	if (!known(szPrinter))
