@@ -55,7 +55,7 @@ namespace GTRIP
             lastMouseDownPoint = e.Location;
             lastMouseDownRectange.Location = changeCtrl.Location;
             lastMouseDownRectange.Size = changeCtrl.Size;
-            lastMouseDownRate = (float)changeSize.Width / (float)changeSize.Height;
+            lastMouseDownRate = (float)changeSize.Width / changeSize.Height;
 
             lastMouseDownArea = GetDAndDArea(e.Location);
             if (lastMouseDownArea != DAndDArea.None)
